@@ -458,7 +458,8 @@ namespace kSytle_View
 
         private void tbt_zamknij_Click(object sender, EventArgs e)
         {
-            Zamknij();
+            if (Zamknij())
+                form.Zakladki_Zamknij(this);
         }
 
         private void tbt_zapisz_Click(object sender, EventArgs e)

@@ -103,7 +103,7 @@ namespace kSytle_View
             mi_GrupujWypowiedzi.CheckState = CheckState.Checked;
 
             katalog_aplikacji = Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().Location) + "\\";                               // bierze katalog gdzie jest uruchomiona aplikacja
+                Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;                 // bierze katalog gdzie jest uruchomiona aplikacja
             plik_konf = katalog_aplikacji + plik_konf;                                          // dodaje
 
             lista_zakladek = new List<Zakladka>();
@@ -251,6 +251,7 @@ namespace kSytle_View
         public void Zakladki_Zamknij(Zakladka zakladka)
         {
             lista_zakladek.Remove(zakladka);
+            zakladki.TabPages.Remove(zakladka.Tab);
         }
 
         public void Zakladki_Nowa(string nazwa, string sciezka)
@@ -882,6 +883,7 @@ namespace kSytle_View
             this.MainMenuStrip = this.menuStrip1;
             this.MinimumSize = new System.Drawing.Size(329, 193);
             this.Name = "Form1";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "kStyle Viewer  by EvdaVik";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
@@ -1377,17 +1379,17 @@ namespace kSytle_View
             {
                 // sprawdza czy podany adres jest dostepny
                 curDir = new DirectoryInfo(katalog_bierzacy);
+                FileSystemInfo[] info = curDir.GetFileSystemInfos();							// zwraca liste wszystkich plikow w biez. katalogu
+                for (int i = 0; i < info.Length; i++)
+                {
+                    if (info[i].Extension.ToLower() == ".css")
+                        lb_style.Items.Add(info[i].Name);
+                }
             }
             catch
             {
                 // jesli z jakis powodow nie ma dostepu - przerywa ladowanie
                 return;
-            }
-            FileSystemInfo[] info = curDir.GetFileSystemInfos();							// zwraca liste wszystkich plikow w biez. katalogu
-            for (int i = 0; i < info.Length; i++)
-            {
-                if (info[i].Extension.ToLower() == ".css")
-                    lb_style.Items.Add(info[i].Name);
             }
         }
 
