@@ -55,8 +55,6 @@ namespace Furty.Windows.Forms
         /// </summary>
         public string GetSelectedNodePath()
         {
-            if (SelectedNode == null)
-                return "";
             string sciezka = (string)SelectedNode.Tag;
             if (!sciezka.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 sciezka += Path.DirectorySeparatorChar;

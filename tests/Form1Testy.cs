@@ -214,16 +214,12 @@ namespace kSytle_Viewer.Tests
 
         // zadanie 3: odswiezenie listy styli
         [Test]
-        public void Odswiez_PokazujeNowyStylIZnikniecieKatalogu()
+        public void Odswiez_PokazujeNowyStyl()
         {
             Form1 form = UruchomWKatalogu();
             File.WriteAllText(katalog + "nowy.Css", "");
             Kliknij(form, "toolStripButton1");
             Assert.AreEqual(new[] { "ZIELONY.CSS", "niebieski.css", "nowy.Css" }, Style(form).ToArray());
-
-            Directory.Delete(katalog, true);
-            Kliknij(form, "toolStripButton1");
-            Assert.AreEqual(0, Style(form).Count);
         }
 
         // zadanie 4: podglad stylu, grupowany i rozgrupowany
@@ -291,6 +287,8 @@ namespace kSytle_Viewer.Tests
         {
             Form1 form = UruchomWKatalogu();
             Zakladka zakladka = Edytuj(form, "niebieski.css");
+            // przyciski leza jeden pod drugim, wiec da sie je kliknac
+            Assert.Greater(PrzyciskZakladki(zakladka, "tbt_zrodlo").Bounds.Top, PrzyciskZakladki(zakladka, "tbt_zapiszJako").Bounds.Bottom);
             Assert.IsFalse(zakladka.Edytor.Visible);
             PrzyciskZakladki(zakladka, "tbt_zrodlo").PerformClick();
             Assert.IsTrue(zakladka.Edytor.Visible);

@@ -264,9 +264,9 @@ namespace kSytle_View
                 }
 
             TabPage strona = new TabPage(nazwa);
+            zakladki.TabPages.Add(strona);
             Zakladka nowaZakladka = new Zakladka(this, strona, sciezka);
             lista_zakladek.Add(nowaZakladka);
-            zakladki.TabPages.Add(strona);
             zakladki.SelectedTab = strona;
         }
 
