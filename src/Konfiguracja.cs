@@ -190,7 +190,7 @@ namespace kSytle_View
         public bool Wczytaj(string plik_konf)
         {
             //wejscie z pliku jednolinijkowka trzeba rozbic
-            StreamReader sr;
+            StreamReader sr = null;
             string wiersz, klucz, wartosc;
             int index, index2;
             string nazwaCzcionki;
@@ -225,7 +225,7 @@ namespace kSytle_View
                             this.czcionka = new Font(nazwaCzcionki, rozmiar);
                             break;
                         case "ulubione":
-                            this.ulubione = wartosc.Split(';');
+                            this.ulubione = wartosc.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                             break;
                         case "suwak_poz":
                             aplikacjaSuwakPoziom = Convert.ToInt32(wartosc);
@@ -264,6 +264,8 @@ namespace kSytle_View
             }
             catch
             {
+                if (sr != null)
+                    sr.Close();
                 UstawieniaDomyslne();
                 return false;
             }

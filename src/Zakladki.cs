@@ -125,8 +125,10 @@ namespace kSytle_View
                 String nazwaPliku = sfd.FileName.Substring(sfd.FileName.LastIndexOfAny("/\\".ToCharArray()) + 1);
                 zakladka.Text = nazwaPliku;
                 nowy = false;
+                sfd.Dispose();
                 return true;
             }
+            sfd.Dispose();
             return false;
         }
 
@@ -203,6 +205,7 @@ namespace kSytle_View
             }
             catch
             {
+                MessageBox.Show("Nie udało się otworzyć pliku:\n" + sciezka_css, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             tekst = reader.ReadToEnd();
@@ -213,9 +216,9 @@ namespace kSytle_View
         public void WczytajPodglad()
         {
             if (grupuj)
-                widok.DocumentText = "<html><link rel=\"stylesheet\" type=\"text/css\" href=\"" + sciezka_css + "\" /><head></head><body>" + form.TekstRozmowyGrupowanej + "</body></html>";
+                widok.DocumentText = "<html><base href=\"" + sciezka_css + "\" /><style type=\"text/css\">" + tb_tekst.Text + "</style><head></head><body>" + form.TekstRozmowyGrupowanej + "</body></html>";
             else
-                widok.DocumentText = "<html><link rel=\"stylesheet\" type=\"text/css\" href=\"" + sciezka_css + "\" /><head></head><body>" + form.TekstRozmowyRozgrupowanej + "</body></html>";
+                widok.DocumentText = "<html><base href=\"" + sciezka_css + "\" /><style type=\"text/css\">" + tb_tekst.Text + "</style><head></head><body>" + form.TekstRozmowyRozgrupowanej + "</body></html>";
         }
 
         private ToolStrip TworzToolbar()
@@ -469,7 +472,7 @@ namespace kSytle_View
 
         private void tbt_zapiszJako_Click(object sender, EventArgs e)
         {
-            Modyfikowany = !ZapiszDokumentJako();
+            Modyfikowany = !ZapiszDokumentJako() && Modyfikowany;
         }
 
         private void tbt_strona_Click(object sender, EventArgs e)
@@ -488,8 +491,10 @@ namespace kSytle_View
             FontDialog fd = new FontDialog();
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                tb_tekst.SelectedText = fd.Font.ToString();
+                tb_tekst.SelectedText = String.Format(System.Globalization.CultureInfo.InvariantCulture, "font: {0}{1}{2}pt '{3}';",
+                    fd.Font.Italic ? "italic " : "", fd.Font.Bold ? "bold " : "", fd.Font.SizeInPoints, fd.Font.Name);
             }
+            fd.Dispose();
         }
 
         private void tbt_czcionka_Click(object sender, EventArgs e)
@@ -538,6 +543,7 @@ namespace kSytle_View
                     b = '0' + b;
                 tb_tekst.SelectedText = '#'+r+g+b;
             }
+            dialog.Dispose();
         }  
     }
 }

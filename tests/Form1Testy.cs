@@ -278,6 +278,17 @@ namespace kSytle_Viewer.Tests
             Assert.IsFalse(zakladka.Modyfikowany);
             Assert.AreEqual("body { color: blue; } h1 { color: red; }", File.ReadAllText(katalog + "niebieski.css"));
 
+            // Ctrl+Z w edytorze nie zamyka programu
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(zakladka.Edytor,
+                new object[] { Message.Create(zakladka.Edytor.Handle, 0x100, (IntPtr)Keys.Z, IntPtr.Zero), Keys.Control | Keys.Z });
+            Assert.IsTrue(form.Visible);
+
+            // wstawiona czcionka jest deklaracja CSS
+            Font czcionka = new FontDialog().Font;
+            PoPokazaniu("DialogForm", delegate(Form okno) { okno.AcceptButton.PerformClick(); });
+            PrzyciskZakladki(zakladka, "tbt_czcionkaHtml").PerformClick();
+            StringAssert.EndsWith("}font: " + czcionka.SizeInPoints + "pt '" + czcionka.Name + "';", zakladka.Edytor.Text);
+
             Edytuj(form, "niebieski.css");
             Assert.AreEqual(1, Zakladki(form).Count);
         }
@@ -413,6 +424,7 @@ namespace kSytle_Viewer.Tests
         public void Zamknij_PytaOZmienioneZakladkiIZapisujeUstawienia()
         {
             Form1 form = UruchomWKatalogu();
+            Edytuj(form, "ZIELONY.CSS");
             Zakladka zakladka = Edytuj(form, "niebieski.css");
             zakladka.Edytor.SelectedText = "/* zmiana */";
             File.Delete(plikKonf);
@@ -421,6 +433,7 @@ namespace kSytle_Viewer.Tests
             Kliknij(form, "mi_Zamknij");
             Assert.IsTrue(form.Visible);
             Assert.IsFalse(File.Exists(plikKonf));
+            Assert.AreEqual(2, Zakladki(form).Count);
 
             Odpowiedz("No");
             Kliknij(form, "mi_Zamknij");

@@ -120,10 +120,8 @@ namespace kSytle_View
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            while (lista_zakladek.Count != 0)
-                if (lista_zakladek[0].Zamknij())
-                    lista_zakladek.RemoveAt(0);
-                else
+            for (int i = 0; i < lista_zakladek.Count; i++)
+                if (!lista_zakladek[i].Zamknij())
                 {
                     e.Cancel = true;
                     return;
@@ -828,7 +826,7 @@ namespace kSytle_View
             // mi_Zamknij
             // 
             this.mi_Zamknij.Name = "mi_Zamknij";
-            this.mi_Zamknij.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
+            this.mi_Zamknij.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.F4)));
             this.mi_Zamknij.Size = new System.Drawing.Size(149, 22);
             this.mi_Zamknij.Text = "&Zamknij";
             this.mi_Zamknij.Click += new System.EventHandler(this.mi_Zamknij_Click);
@@ -1451,7 +1449,7 @@ namespace kSytle_View
         {
             PomocFrame POM = new PomocFrame();
             POM.ShowDialog();
-            POM.Close();
+            POM.Dispose();
         }
         #endregion
 
