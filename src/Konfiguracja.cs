@@ -15,9 +15,9 @@ namespace kSytle_View
         bool zakladkaNastepna;/*przejscie do nastepnej zakladki*/
         Font czcionka;/*czcionka w edytorze XML*/
         bool standardowaTrescRozmowy;//uzywaj trescri z pliku
-        string plikTresciRozmowyGrupowanej;/*w pliku jest tresc widoczna w czasie rozmowy, numer uzytkownika jest zastei¹piony @@, imie jest zasteiona przez ##*/
+        string plikTresciRozmowyGrupowanej;/*w pliku jest tresc widoczna w czasie rozmowy, numer uzytkownika jest zasteiąpiony @@, imie jest zasteiona przez ##*/
         string plikTresciRozmowyRozgrupowanej;/*jak wyzej*/
-        bool inijcujOknoFolderow;// wpba¿ przegladarki stylu oba okna sa parwawidlowo wyrownane
+        bool inijcujOknoFolderow;// wpbaż przegladarki stylu oba okna sa parwawidlowo wyrownane
         bool oknoRozmowyPrzypiete;/*okna sa przypiete do siebie*/
         Color kolorOknaWiadomosci;/*kolor okna rozmowy*/
         string katalog_ostatni;//katalog w ktorym ostatnio sie zmieniales
@@ -61,7 +61,7 @@ namespace kSytle_View
 
         #region wlasciwosci
         /// <summary>
-        /// Czy okna s¹ przypiête - true - tak, false - nie
+        /// Czy okna są przypięte - true - tak, false - nie
         /// </summary>
         public bool OknoRozmowyPrzypiete
         {
@@ -77,7 +77,7 @@ namespace kSytle_View
             set { czcionka = value; }
         }
         /// <summary>
-        /// Czy po klikniêciu na folder przenosi siê automatycznie do zak³adki z texty
+        /// Czy po kliknięciu na folder przenosi się automatycznie do zakładki z texty
         /// </summary>
         public bool ZakladkaNastepna
         {
@@ -85,7 +85,7 @@ namespace kSytle_View
             set { zakladkaNastepna = value; }
         }
         /// <summary>
-        /// Czy jest u¿ywana domyœlna tresc rozmowy - true - tak, false - nie
+        /// Czy jest używana domyślna tresc rozmowy - true - tak, false - nie
         /// </summary>
         public bool StandardowaTrescRozmowy
         {
@@ -117,7 +117,7 @@ namespace kSytle_View
             set { inijcujOknoFolderow = value; }
         }
         /// <summary>
-        /// Kolor okna wiadomoœci w czasie rozmowy
+        /// Kolor okna wiadomości w czasie rozmowy
         /// </summary>
         public Color KolorOknaWiadomosci
         {
@@ -183,10 +183,10 @@ namespace kSytle_View
         #endregion
 
         /// <summary>
-        /// Wczytuje ustawienia wyjaœcie z pliku
+        /// Wczytuje ustawienia wyjaście z pliku
         /// </summary>
         /// <param name="plik_konf">adres pliku</param>
-        /// <returns>true-w³aœciwy plik, false-nieprawid³owy plik/nie mo¿na otworzyæ pliku</returns>
+        /// <returns>true-właściwy plik, false-nieprawidłowy plik/nie można otworzyć pliku</returns>
         public bool Wczytaj(string plik_konf)
         {
             //wejscie z pliku jednolinijkowka trzeba rozbic
@@ -274,8 +274,8 @@ namespace kSytle_View
         /// <summary>
         /// Zapss ustawienia do pliku
         /// </summary>
-        /// <param name="plik_konf">Adres pliku ustawieñ</param>
-        /// <param name="form">Zinicjowane g³ówne okno</param>
+        /// <param name="plik_konf">Adres pliku ustawień</param>
+        /// <param name="form">Zinicjowane główne okno</param>
         /// <returns>true-powodzenie,false-niepowodzenie</returns>
         public bool Zapisz(string plik_konf, Form1 form)
         {
