@@ -17,7 +17,7 @@ namespace kSytle_View
         bool standardowaTrescRozmowy;//uzywaj trescri z pliku
         string plikTresciRozmowyGrupowanej;/*w pliku jest tresc widoczna w czasie rozmowy, numer uzytkownika jest zasteiąpiony @@, imie jest zasteiona przez ##*/
         string plikTresciRozmowyRozgrupowanej;/*jak wyzej*/
-        bool inijcujOknoFolderow;// wpbaż przegladarki stylu oba okna sa parwawidlowo wyrownane
+        bool inicjujOknoFolderow;// wpbaż przegladarki stylu oba okna sa parwawidlowo wyrownane
         bool oknoRozmowyPrzypiete;/*okna sa przypiete do siebie*/
         Color kolorOknaWiadomosci;/*kolor okna rozmowy*/
         string katalog_ostatni;//katalog w ktorym ostatnio sie zmieniales
@@ -46,7 +46,7 @@ namespace kSytle_View
             standardowaTrescRozmowy = true;
             plikTresciRozmowyGrupowanej = "";
             plikTresciRozmowyRozgrupowanej = "";
-            inijcujOknoFolderow = true;
+            inicjujOknoFolderow = true;
             oknoRozmowyPrzypiete = true;
             kolorOknaWiadomosci = Color.DodgerBlue;
             katalog_ostatni = (Registry.GetValue(
@@ -113,8 +113,8 @@ namespace kSytle_View
         /// </summary>
         public bool InicjujOknoFolderow
         {
-            get { return inijcujOknoFolderow; }
-            set { inijcujOknoFolderow = value; }
+            get { return inicjujOknoFolderow; }
+            set { inicjujOknoFolderow = value; }
         }
         /// <summary>
         /// Kolor okna wiadomości w czasie rozmowy
@@ -246,7 +246,7 @@ namespace kSytle_View
                             plikTresciRozmowyRozgrupowanej = wartosc;
                             break;
                         case "inicjujOknoFolderow":
-                            this.inijcujOknoFolderow = Convert.ToInt32(wartosc) != 0;
+                            this.inicjujOknoFolderow = Convert.ToInt32(wartosc) != 0;
                             break;
                         case "oknoRozmowyPrzypiete":
                             this.oknoRozmowyPrzypiete = Convert.ToInt32(wartosc) != 0;
@@ -372,7 +372,7 @@ namespace kSytle_View
             klon.StandardowaTrescRozmowy = this.standardowaTrescRozmowy;
             klon.plikTresciRozmowyGrupowanej = this.plikTresciRozmowyGrupowanej;
             klon.plikTresciRozmowyRozgrupowanej = this.plikTresciRozmowyRozgrupowanej;
-            klon.inijcujOknoFolderow = this.inijcujOknoFolderow;
+            klon.inicjujOknoFolderow = this.inicjujOknoFolderow;
             klon.OknoRozmowyPrzypiete = this.oknoRozmowyPrzypiete;
             klon.KolorOknaWiadomosci = this.kolorOknaWiadomosci;
             klon.Katalog_ostatni = this.katalog_ostatni;

@@ -1447,9 +1447,9 @@ namespace kSytle_View
         #region Przycisk Pomoc
         private void b_pomoc_Click(object sender, System.EventArgs e)
         {
-            PomocFrame POM = new PomocFrame();
-            POM.ShowDialog();
-            POM.Dispose();
+            PomocFrame pomoc = new PomocFrame();
+            pomoc.ShowDialog();
+            pomoc.Dispose();
         }
         #endregion
 

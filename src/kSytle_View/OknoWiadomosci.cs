@@ -42,12 +42,12 @@ namespace kSytle_View
             if (form.Konfig.OknoRozmowyPrzypiete) ti_przypnij.CheckState = CheckState.Unchecked;
             else ti_przypnij.CheckState = CheckState.Checked;
             edytor.BackColor = form.Konfig.KolorOknaWiadomosci;
-            toolStripButton11_Click(null, null);
+            ti_przypnij_Click(null, null);
             WczytajRozmowe(form.Konfig);
             OdswierzWidok("");
         }
 
-        private void toolStripButton11_Click(object sender, EventArgs e)
+        private void ti_przypnij_Click(object sender, EventArgs e)
         {
             if (ti_przypnij.CheckState == CheckState.Checked)
             {
@@ -311,7 +311,7 @@ namespace kSytle_View
             this.ti_przypnij.Name = "ti_przypnij";
             this.ti_przypnij.Size = new Size(23, 22);
             this.ti_przypnij.Text = "Na wierzchu";
-            this.ti_przypnij.Click += new EventHandler(this.toolStripButton11_Click);
+            this.ti_przypnij.Click += new EventHandler(this.ti_przypnij_Click);
             // 
             // toolStripSeparator1
             // 
