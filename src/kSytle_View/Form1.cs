@@ -1465,7 +1465,6 @@ namespace kSytle_View
 
             // wywoluje procedure z podwojnym klikniecem na adres
             this.lb_style_DoubleClick(sender, e);
-            sender.ToString();
         }
         #endregion
 
@@ -1585,7 +1584,7 @@ namespace kSytle_View
             ustawienia.Dispose();
         }
 
-        #region W"Widok"
+        #region Widok
         private void mi_OknoRozmowy_Click(object sender, EventArgs e)
         {
             if (oknoWiadomosci == null)

@@ -107,7 +107,7 @@ namespace kSytle_View
             }
             else
             {
-                // Rozmowa g
+                // rozmowa grupowana
                 rozmowaGrupowana = new System.Text.StringBuilder("<div class=\"quickeventnormal\"><span class=\"body\">Wczytano z historii ostatnią rozmowę</span></div>");
                 rozmowaGrupowana.Append("<div class=\"send\"><div class=\"header\"><span class=\"nick\">Użytkownik:</span><span class=\"timestamp\">(10:12)</span><span class=\"extinfo\">Tytuł wiadomości</span></div><div class=\"body\">Cześć</div></div><div class=\"sendnext\">");
                 rozmowaGrupowana.Append("<div class=\"body\">Jesteś tam?</div></div><div class=\"sendnext\"><div class=\"header\"><span class=\"timestamp\">(10:13)</span></div>");
@@ -159,7 +159,7 @@ namespace kSytle_View
                 rozmowaGrupowana.Append("<div class=\"filetransfer\">Transfer: <span class=\"value\">128 kB/s</span></div>  ");
                 rozmowaGrupowana.Append("</div>");
 
-                // Rozmowa r
+                // rozmowa rozgrupowana
                 rozmowaRozgrupowana = new System.Text.StringBuilder("<div class=\"quickeventnormal\"><span class=\"body\">Wczytano z historii ostatnią rozmowę</span></div>");
                 rozmowaRozgrupowana.Append("<div class=\"send\"><div class=\"header\"><span class=\"nick\">Użytkownik:</span><span class=\"timestamp\">(10:12)</span><span class=\"extinfo\">Tytuł wiadomości</span></div><div class=\"body\">Cześć</div></div>");
                 rozmowaRozgrupowana.Append("<div class=\"send\"><div class=\"header\"><span class=\"nick\">Użytkownik:</span></div><div class=\"body\">Jesteś tam?</div></div>");
