@@ -146,7 +146,7 @@ namespace kSytle_Viewer.Tests
 
         #endregion
 
-        // zadanie 1: ustawienia zapisane przy zamknieciu czyta nastepne uruchomienie
+        // ustawienia zapisane przy zamknieciu czyta nastepne uruchomienie
         [Test]
         public void Start_OdczytujeUstawieniaZapisanePrzyZamknieciu()
         {
@@ -188,7 +188,7 @@ namespace kSytle_Viewer.Tests
             Assert.AreEqual(0, Style(form).Count);
         }
 
-        // zadanie 2: wybor folderu w drzewie pokazuje jego style .css
+        // wybor folderu w drzewie pokazuje jego style .css
         [Test]
         public void DrzewoFolderow_WybranyFolderPokazujeJegoStyle()
         {
@@ -212,7 +212,7 @@ namespace kSytle_Viewer.Tests
             Assert.AreEqual(new[] { "ZIELONY.CSS", "niebieski.css" }, Style(form).ToArray());
         }
 
-        // zadanie 3: odswiezenie listy styli
+        // odswiezenie listy styli
         [Test]
         public void Odswiez_PokazujeNowyStyl()
         {
@@ -222,7 +222,7 @@ namespace kSytle_Viewer.Tests
             Assert.AreEqual(new[] { "ZIELONY.CSS", "niebieski.css", "nowy.Css" }, Style(form).ToArray());
         }
 
-        // zadanie 4: podglad stylu, grupowany i rozgrupowany
+        // podglad stylu, grupowany i rozgrupowany
         [Test]
         public void Podglad_WybranyStylIGrupowanie()
         {
@@ -238,7 +238,7 @@ namespace kSytle_Viewer.Tests
             Assert.IsTrue(form.Grupuj);
         }
 
-        // zadanie 5: ulubione foldery - dodanie (bez powtorzen), skok, usuniecie
+        // ulubione foldery - dodanie (bez powtorzen), skok, usuniecie
         [Test]
         public void Ulubione_DodajSkoczUsun()
         {
@@ -262,7 +262,7 @@ namespace kSytle_Viewer.Tests
             Assert.AreEqual(0, usun.DropDownItems.Count);
         }
 
-        // zadanie 6: edycja stylu w zakladce - zmiana, zapis, jedna zakladka na plik
+        // edycja stylu w zakladce - zmiana, zapis, jedna zakladka na plik
         [Test]
         public void Zakladka_EdycjaIZapis()
         {
@@ -338,7 +338,7 @@ namespace kSytle_Viewer.Tests
             Assert.AreEqual("body { color: blue; }", File.ReadAllText(katalog + "niebieski.css"));
         }
 
-        // zadanie 7: okno rozmowy
+        // okno rozmowy
         [Test]
         public void OknoRozmowy_PokazujeStylIOdznaczaMenuPoZamknieciu()
         {
@@ -359,7 +359,7 @@ namespace kSytle_Viewer.Tests
             Assert.IsNull(Pole<OknoWiadomosci>(form, "oknoWiadomosci"));
         }
 
-        // zadanie 8: ustawienia - wlasne pliki rozmowy (takze nieczytelny)
+        // ustawienia - wlasne pliki rozmowy (takze nieczytelny)
         [Test]
         public void Ustawienia_WlasnaTrescRozmowy()
         {
@@ -400,7 +400,7 @@ namespace kSytle_Viewer.Tests
             Assert.IsTrue(form.Konfig.OknoRozmowyPrzypiete);
         }
 
-        // zadanie 9: okno "O programie"
+        // okno "O programie"
         [Test]
         public void Pomoc_OknoOProgramieZamykaOK()
         {
@@ -419,7 +419,7 @@ namespace kSytle_Viewer.Tests
             Assert.IsFalse(pokazane.Visible);
         }
 
-        // zadanie 10: zamkniecie pyta o zmienione zakladki i zapisuje ustawienia
+        // zamkniecie pyta o zmienione zakladki i zapisuje ustawienia
         [Test]
         public void Zamknij_PytaOZmienioneZakladkiIZapisujeUstawienia()
         {
