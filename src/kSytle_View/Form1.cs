@@ -237,12 +237,12 @@ namespace kSytle_View
 
         public void Zakladki_ZmienCzcionke(Font czcionka)
         {
-            bool x;
+            bool modyfikacja;
             foreach (Zakladka zak in lista_zakladek)
             {
-                x = zak.Modyfikowany;
+                modyfikacja = zak.Modyfikowany;
                 zak.Edytor.Font = czcionka;
-                zak.Modyfikowany = x;
+                zak.Modyfikowany = modyfikacja;
             }
         }
 
