@@ -287,7 +287,7 @@ namespace kSytle_Viewer.Tests
             Font czcionka = new FontDialog().Font;
             PoPokazaniu("DialogForm", delegate(Form okno) { okno.AcceptButton.PerformClick(); });
             PrzyciskZakladki(zakladka, "tbt_czcionkaHtml").PerformClick();
-            StringAssert.EndsWith("}font: " + czcionka.SizeInPoints + "pt '" + czcionka.Name + "';", zakladka.Edytor.Text);
+            StringAssert.EndsWith("}font: " + czcionka.SizeInPoints.ToString(System.Globalization.CultureInfo.InvariantCulture) + "pt '" + czcionka.Name + "';", zakladka.Edytor.Text);
 
             Edytuj(form, "niebieski.css");
             Assert.AreEqual(1, Zakladki(form).Count);
